@@ -114,8 +114,7 @@ namespace Phish_COP
         }
 
         /// <summary>
-        /// Removes every row whose source is 'IOCs' and returns the scalar read back from the
-        /// query.
+        /// Removes every row whose source is 'IOCs' and returns the number of rows removed.
         /// </summary>
         public static int deleteContent()
         {
@@ -126,9 +125,8 @@ namespace Phish_COP
             {
                 try
                 {
-                    // A DELETE yields no result set, so SingleOrDefault gives 0 and the returned
-                    // count stays 0.
-                    dynamic result = connection.Query<int>("delete  from  threatContent  where source='IOCs'", new DynamicParameters()).SingleOrDefault();
+                    // Execute returns the number of rows that the DELETE removed.
+                    dynamic result = connection.Execute("delete  from  threatContent  where source='IOCs'", new DynamicParameters());
 
                     if (result != null)
                     {
@@ -166,7 +164,7 @@ namespace Phish_COP
         }
 
         /// <summary>
-        /// Returns 0 both on success and on failure, for the same reason as the other deletes.
+        /// Returns the number of rows removed, or 0 on failure.
         /// </summary>
         public static int deleteWhiteListContent(System.Collections.ArrayList content)
         {
@@ -180,7 +178,7 @@ namespace Phish_COP
                 {
                     // Dapper expands IN @c into one parameter per value; an empty list matches
                     // nothing.
-                    dynamic result = connection.Query<int>("delete  from  whiteList  where content in @c", new { c = c }).SingleOrDefault();
+                    dynamic result = connection.Execute("delete  from  whiteList  where content in @c", new { c = c });
 
                     if (result != null)
                     {
@@ -212,7 +210,7 @@ namespace Phish_COP
             {
                 try
                 {
-                    dynamic result = connection.Query<int>("delete  from  threatContent  where content in @c", new { c = c }).SingleOrDefault();
+                    dynamic result = connection.Execute("delete  from  threatContent  where content in @c", new { c = c });
 
                     if (result != null)
                     {

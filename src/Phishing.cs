@@ -1,0 +1,11 @@
+using Microsoft.Office.Tools.Ribbon;
+
+namespace Phish_COP
+{
+    public partial class Phishing
+    {
+        private void Phishing_Load(object sender, RibbonUIEventArgs e)
+        {
+        }
+    }
+}
