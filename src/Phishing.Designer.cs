@@ -18,6 +18,9 @@ namespace Phish_COP
         {
             this.tab1 = this.Factory.CreateRibbonTab();
             this.group1 = this.Factory.CreateRibbonGroup();
+            this.reportButton = this.Factory.CreateRibbonButton();
+            this.notPhishingButton = this.Factory.CreateRibbonButton();
+            this.scanButton = this.Factory.CreateRibbonButton();
             // 
             // tab1
             // 
@@ -27,8 +30,29 @@ namespace Phish_COP
             // 
             // group1
             // 
+            this.group1.Items.Add(this.reportButton);
+            this.group1.Items.Add(this.notPhishingButton);
+            this.group1.Items.Add(this.scanButton);
             this.group1.Label = "Phishing";
             this.group1.Name = "group1";
+            // 
+            // reportButton
+            // 
+            this.reportButton.Label = "Report phishing";
+            this.reportButton.Name = "reportButton";
+            this.reportButton.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.reportButton_Click);
+            // 
+            // notPhishingButton
+            // 
+            this.notPhishingButton.Label = "Not phishing";
+            this.notPhishingButton.Name = "notPhishingButton";
+            this.notPhishingButton.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.notPhishingButton_Click);
+            // 
+            // scanButton
+            // 
+            this.scanButton.Label = "Scan inbox";
+            this.scanButton.Name = "scanButton";
+            this.scanButton.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.scanButton_Click);
             // 
             // Phishing
             // 
@@ -43,5 +67,8 @@ namespace Phish_COP
 
         internal Microsoft.Office.Tools.Ribbon.RibbonTab tab1;
         internal Microsoft.Office.Tools.Ribbon.RibbonGroup group1;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton reportButton;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton notPhishingButton;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton scanButton;
     }
 }
