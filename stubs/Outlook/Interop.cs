@@ -68,11 +68,9 @@ namespace Microsoft.Office.Interop.Outlook
         /// <summary>
         /// Attaches the file at that path.
         /// </summary>
-        public Attachment Add(string source)
+        public void Add(string source)
         {
-            Attachment attachment = new Attachment(source);
-            list.Add(attachment);
-            return attachment;
+            list.Add(new Attachment(source));
         }
     }
 
@@ -113,12 +111,11 @@ namespace Microsoft.Office.Interop.Outlook
         /// <summary>
         /// Takes the mail out of its folder, if any, and puts it into that one.
         /// </summary>
-        public object Move(MAPIFolder destFldr)
+        public void Move(MAPIFolder destFldr)
         {
             parent?.Items.list.Remove(this);
             destFldr.Items.list.Add(this);
             parent = destFldr;
-            return this;
         }
     }
 
