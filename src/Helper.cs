@@ -68,9 +68,10 @@ namespace Phish_COP
                     end = categories.Length;
                 }
 
-                // Replace drops every copy of that entry text, but leaves its separating comma and
-                // space, e.g. "THREAT, Red" gives ", Red".
+                // Replace drops every copy of that entry text; the split then drops the separators
+                // left empty, e.g. "THREAT, Red" gives "Red".
                 newShit = categories.Replace(categories.Substring(start, end - start), "");
+                newShit = String.Join(", ", newShit.Split(new[] { ", " }, StringSplitOptions.RemoveEmptyEntries));
                 if (newShit == null)
                 {
                     newShit = "";

@@ -36,7 +36,6 @@ namespace Phish_COP
             foreach (Outlook.MailItem mail in MailsOf(Globals.ThisAddIn.Application.ActiveExplorer().Selection))
             {
                 CheckIocs iocs = FindIocs(mail);
-                // Threats go first: SaveWhiteListContent skips a value that is still a threat.
                 SqlLiteConnection.deleteContent(ContentValues(iocs));
                 SqlLiteConnection.SaveWhiteListContent(new WhiteList(iocs.senderEmail, Now()));
                 mail.Categories = Helper.removeLabel(mail.Categories, ThreatLabel);

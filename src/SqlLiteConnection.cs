@@ -21,12 +21,13 @@ namespace Phish_COP
             try
             {
                 string conString = LoadConnection();
-                IDbConnection connection = new SQLiteConnection(conString);
-                // The connection is never disposed here.
-                IEnumerable<ThreatContent> output = connection.Query<ThreatContent>("select * from threatContent", new DynamicParameters());
-                if (output != null)
+                using (IDbConnection connection = new SQLiteConnection(conString))
                 {
-                    return output.ToList<ThreatContent>();
+                    IEnumerable<ThreatContent> output = connection.Query<ThreatContent>("select * from threatContent", new DynamicParameters());
+                    if (output != null)
+                    {
+                        return output.ToList<ThreatContent>();
+                    }
                 }
             }
             catch (Exception e)
@@ -79,7 +80,7 @@ namespace Phish_COP
         }
 
         /// <summary>
-        /// Inserts a trusted entry unless a matching content row is found; failures are shown, not
+        /// Inserts a trusted entry unless the whitelist holds it already; failures are shown, not
         /// thrown.
         /// </summary>
         public static void SaveWhiteListContent(WhiteList whiteListContent)
@@ -92,8 +93,8 @@ namespace Phish_COP
             {
                 try
                 {
-                    // Looks in threatContent, not whiteList, before inserting.
-                    dynamic result = connection.Query<WhiteList>("select * from  threatContent  where content = @content", new { content = whiteListContent.content });
+                    // Checks for an existing row first, because content is UNIQUE.
+                    dynamic result = connection.Query<WhiteList>("select * from  whiteList  where content = @content", new { content = whiteListContent.content });
 
                     if ((int)(result.Count) == 0)
                     {
@@ -296,33 +297,35 @@ namespace Phish_COP
             try
             {
                 string conString = LoadConnection();
-                IDbConnection connection = new SQLiteConnection(conString);
-                // Ordering by the text column sorts MM/dd/yyyy strings by month first, so across
-                // years this may not pick the newest row.
-                WhiteList whiteListTojson = connection.Query<WhiteList>("select * from whiteList order by createdAt desc limit 1").FirstOrDefault<WhiteList>();
+                using (IDbConnection connection = new SQLiteConnection(conString))
+                {
+                    // MM/dd/yyyy HH:mm text is ordered as yyyy, MM/dd, HH:mm, so the newest row comes
+                    // first across years too.
+                    WhiteList whiteListTojson = connection.Query<WhiteList>("select * from whiteList order by substr(createdAt,7,4)||substr(createdAt,1,5)||substr(createdAt,11) desc limit 1").FirstOrDefault<WhiteList>();
               
-                if (whiteListTojson != null)
-                {
-                    whiteListLastModifyDate = whiteListTojson.createdAt;
-                }
-                else
-                {
-                    // An empty table gets a placeholder row dated 1970, so later calls find a row
-                    // and return that date.
-                    String ghost = "xxxxx";
-                    connection.Execute("insert into whiteList (content,createdAt) VALUES ('" + ghost + "','" + xx1 + "')");
-                }
+                    if (whiteListTojson != null)
+                    {
+                        whiteListLastModifyDate = whiteListTojson.createdAt;
+                    }
+                    else
+                    {
+                        // An empty table gets a placeholder row dated 1970, so later calls find a row
+                        // and return that date.
+                        String ghost = "xxxxx";
+                        connection.Execute("insert into whiteList (content,createdAt) VALUES ('" + ghost + "','" + xx1 + "')");
+                    }
 
-                ThreatContent tctTojson = connection.Query<ThreatContent>("select * from threatContent order by createdAt desc limit 1").FirstOrDefault<ThreatContent>();
-                if (tctTojson != null)
-                {
-                    threatContentLastModifyDate = tctTojson.createdAt;
-                }
-                else
-                {
-                    String ghost = "xxxxx";
-                    // Placeholder rows need source and action because those columns are NOT NULL.
-                    connection.Execute("insert into threatContent (content,createdAt,source,action) VALUES ('" + ghost + "','" + xx1 + "','outlook','LABEL')");
+                    ThreatContent tctTojson = connection.Query<ThreatContent>("select * from threatContent order by substr(createdAt,7,4)||substr(createdAt,1,5)||substr(createdAt,11) desc limit 1").FirstOrDefault<ThreatContent>();
+                    if (tctTojson != null)
+                    {
+                        threatContentLastModifyDate = tctTojson.createdAt;
+                    }
+                    else
+                    {
+                        String ghost = "xxxxx";
+                        // Placeholder rows need source and action because those columns are NOT NULL.
+                        connection.Execute("insert into threatContent (content,createdAt,source,action) VALUES ('" + ghost + "','" + xx1 + "','outlook','LABEL')");
+                    }
                 }
             }
             catch (Exception e)
@@ -361,31 +364,33 @@ namespace Phish_COP
 
 
         /// <summary>
-        /// Creates both tables; if creation fails, for example because the table exists, it is
-        /// dropped and recreated, losing its rows.
+        /// Creates each table that does not exist yet; if creation fails, the table is dropped and
+        /// recreated, losing its rows.
         /// </summary>
         public static void createTable()
         {
              string conString = LoadConnection();
-            IDbConnection connection = new SQLiteConnection(conString);
-            try
+            using (IDbConnection connection = new SQLiteConnection(conString))
             {
-                // content is UNIQUE, which the save methods rely on checking before insert.
-                connection.Execute(" CREATE TABLE `whiteList` (`id`	INTEGER PRIMARY KEY AUTOINCREMENT,`content`	TEXT NOT NULL UNIQUE,`createdAt`TEXT NOT NULL); ");
-            }
-            catch (Exception)
-            {
-                connection.Execute("drop table whiteList ");
-                connection.Execute(" CREATE TABLE `whiteList` (`id`	INTEGER PRIMARY KEY AUTOINCREMENT,`content`	TEXT NOT NULL UNIQUE,`createdAt`TEXT NOT NULL); ");
-            }
-            try
-            {
-                connection.Execute(" CREATE TABLE `threatContent` (`id`	INTEGER PRIMARY KEY AUTOINCREMENT,`content`	TEXT NOT NULL UNIQUE,`source`TEXT NOT NULL,`createdAt`TEXT NOT NULL,`action` TEXT NOT NULL); ");
-            }
-            catch (Exception)
-            {
-                connection.Execute("drop table threatContent ");
-                connection.Execute(" CREATE TABLE `threatContent` (`id`	INTEGER PRIMARY KEY AUTOINCREMENT,`content`	TEXT NOT NULL UNIQUE,`source`TEXT NOT NULL,`createdAt`TEXT NOT NULL,`action` TEXT NOT NULL); ");
+                try
+                {
+                    // content is UNIQUE, which the save methods rely on checking before insert.
+                    connection.Execute(" CREATE TABLE IF NOT EXISTS `whiteList` (`id`	INTEGER PRIMARY KEY AUTOINCREMENT,`content`	TEXT NOT NULL UNIQUE,`createdAt`TEXT NOT NULL); ");
+                }
+                catch (Exception)
+                {
+                    connection.Execute("drop table whiteList ");
+                    connection.Execute(" CREATE TABLE `whiteList` (`id`	INTEGER PRIMARY KEY AUTOINCREMENT,`content`	TEXT NOT NULL UNIQUE,`createdAt`TEXT NOT NULL); ");
+                }
+                try
+                {
+                    connection.Execute(" CREATE TABLE IF NOT EXISTS `threatContent` (`id`	INTEGER PRIMARY KEY AUTOINCREMENT,`content`	TEXT NOT NULL UNIQUE,`source`TEXT NOT NULL,`createdAt`TEXT NOT NULL,`action` TEXT NOT NULL); ");
+                }
+                catch (Exception)
+                {
+                    connection.Execute("drop table threatContent ");
+                    connection.Execute(" CREATE TABLE `threatContent` (`id`	INTEGER PRIMARY KEY AUTOINCREMENT,`content`	TEXT NOT NULL UNIQUE,`source`TEXT NOT NULL,`createdAt`TEXT NOT NULL,`action` TEXT NOT NULL); ");
+                }
             }
              
 

@@ -1,6 +1,4 @@
 using System;
-using System.Data.Common;
-using System.IO;
 
 namespace Phish_COP
 {
@@ -8,13 +6,7 @@ namespace Phish_COP
     {
         private void ThisAddIn_Startup(object sender, System.EventArgs e)
         {
-            // createTable drops and recreates tables that exist, so it runs only on a new file.
-            DbConnectionStringBuilder connection = new DbConnectionStringBuilder();
-            connection.ConnectionString = SqlLiteConnection.LoadConnection();
-            if (!File.Exists((string)connection["Data Source"]))
-            {
-                SqlLiteConnection.createTable();
-            }
+            SqlLiteConnection.createTable();
         }
 
         private void ThisAddIn_Shutdown(object sender, System.EventArgs e)

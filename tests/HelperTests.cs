@@ -11,7 +11,7 @@ namespace Phish_COP
             Assert.Equal("Red, THREAT", Helper.addLabeL("Red", "THREAT"));
             Assert.Equal("Red, THREAT", Helper.addLabeL("Red, THREAT", "THREAT"));
 
-            Assert.Equal("Red, ", Helper.removeLabel("Red, THREAT", "THREAT"));
+            Assert.Equal("Red", Helper.removeLabel("Red, THREAT", "THREAT"));
             Assert.Equal("Red", Helper.removeLabel("Red", "THREAT"));
             Assert.Equal("", Helper.removeLabel(null, "THREAT"));
         }

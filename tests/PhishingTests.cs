@@ -14,7 +14,7 @@ namespace Phish_COP
 
         public PhishingTests()
         {
-            SqlLiteConnection.createTable();
+            File.Delete("test.db");
             host.Load(typeof(ThisAddIn).Assembly);
             inbox = host.Application.Session.GetDefaultFolder(Outlook.OlDefaultFolders.olFolderInbox);
         }

@@ -1,4 +1,5 @@
 using System.Collections;
+using System.IO;
 using System.Linq;
 using Xunit;
 
@@ -12,6 +13,7 @@ namespace Phish_COP
 
         public StoreTests()
         {
+            File.Delete("test.db");
             SqlLiteConnection.createTable();
         }
 
@@ -45,14 +47,14 @@ namespace Phish_COP
         }
 
         [Fact]
-        public void WhiteListsOnlyWhatIsNoThreatAndDeletesIt()
+        public void WhiteListsEachEntryOnceAndDeletesIt()
         {
             Save("bad@mail.test");
             SqlLiteConnection.SaveWhiteListContent(new WhiteList("bad@mail.test", Now));
             SqlLiteConnection.SaveWhiteListContent(new WhiteList("good@mail.test", Now));
+            SqlLiteConnection.SaveWhiteListContent(new WhiteList("good@mail.test", Now));
 
-            Assert.Equal(0, SqlLiteConnection.deleteWhiteListContent(new ArrayList { "bad@mail.test" }));
-            Assert.Equal(1, SqlLiteConnection.deleteWhiteListContent(new ArrayList { "good@mail.test" }));
+            Assert.Equal(2, SqlLiteConnection.deleteWhiteListContent(new ArrayList { "bad@mail.test", "good@mail.test" }));
         }
 
         [Fact]
@@ -74,9 +76,10 @@ namespace Phish_COP
             Assert.Equal("01/01/1970 00:00", SqlLiteConnection.findLastModifyDate());
 
             Save("threat");
-            SqlLiteConnection.SaveWhiteListContent(new WhiteList("trusted", "03/02/2026 08:00"));
+            SqlLiteConnection.SaveThreatContent(new ThreatContent("older", "12/01/2025 10:00", "outlook", "LABEL"));
+            SqlLiteConnection.SaveWhiteListContent(new WhiteList("trusted", "12/31/2025 08:00"));
 
-            Assert.Equal("03/02/2026 08:00", SqlLiteConnection.findLastModifyDate());
+            Assert.Equal(Now, SqlLiteConnection.findLastModifyDate());
         }
     }
 }
