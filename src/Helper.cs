@@ -85,7 +85,7 @@ namespace Phish_COP
         /// Appends the label after ", " unless the list already contains it as a substring, so
         /// repeated calls add it only once.
         /// </summary>
-        public static string addLabeL(string categories, string label)
+        public static string addLabel(string categories, string label)
         {
             string tempCategories = categories;
             string addedLabel = "";

@@ -26,7 +26,7 @@ namespace Phish_COP
                     SqlLiteConnection.SaveThreatContent(new ThreatContent(value, Now(), "outlook", "LABEL"));
                 }
                 SqlLiteConnection.deleteWhiteListContent(new ArrayList { iocs.senderEmail });
-                mail.Categories = Helper.addLabeL(mail.Categories, ThreatLabel);
+                mail.Categories = Helper.addLabel(mail.Categories, ThreatLabel);
                 mail.Save();
             }
         }
@@ -60,7 +60,7 @@ namespace Phish_COP
                 }
                 else if (action == "LABEL")
                 {
-                    mail.Categories = Helper.addLabeL(mail.Categories, ThreatLabel);
+                    mail.Categories = Helper.addLabel(mail.Categories, ThreatLabel);
                     mail.Save();
                 }
             }

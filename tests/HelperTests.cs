@@ -7,9 +7,9 @@ namespace Phish_COP
         [Fact]
         public void AddsTheLabelOnceAndRemovesIt()
         {
-            Assert.Equal("THREAT", Helper.addLabeL(null, "THREAT"));
-            Assert.Equal("Red, THREAT", Helper.addLabeL("Red", "THREAT"));
-            Assert.Equal("Red, THREAT", Helper.addLabeL("Red, THREAT", "THREAT"));
+            Assert.Equal("THREAT", Helper.addLabel(null, "THREAT"));
+            Assert.Equal("Red, THREAT", Helper.addLabel("Red", "THREAT"));
+            Assert.Equal("Red, THREAT", Helper.addLabel("Red, THREAT", "THREAT"));
 
             Assert.Equal("Red", Helper.removeLabel("Red, THREAT", "THREAT"));
             Assert.Equal("Red", Helper.removeLabel("Red", "THREAT"));
