@@ -49,10 +49,10 @@ namespace Phish_COP
         /// </summary>
         public static string removeLabel(string categories, string label)
         {
-            string newShit = "";
+            string newCategories = "";
             if (String.IsNullOrEmpty(categories))
             {
-                return newShit;
+                return newCategories;
             }
             else if (!categories.Contains("THREAT"))
             {
@@ -70,14 +70,14 @@ namespace Phish_COP
 
                 // Replace drops every copy of that entry text; the split then drops the separators
                 // left empty, e.g. "THREAT, Red" gives "Red".
-                newShit = categories.Replace(categories.Substring(start, end - start), "");
-                newShit = String.Join(", ", newShit.Split(new[] { ", " }, StringSplitOptions.RemoveEmptyEntries));
-                if (newShit == null)
+                newCategories = categories.Replace(categories.Substring(start, end - start), "");
+                newCategories = String.Join(", ", newCategories.Split(new[] { ", " }, StringSplitOptions.RemoveEmptyEntries));
+                if (newCategories == null)
                 {
-                    newShit = "";
+                    newCategories = "";
                 }
 
-                return newShit;
+                return newCategories;
             }
         }
 
@@ -112,12 +112,12 @@ namespace Phish_COP
         /// Collects href values of anchors and src values of images, in document order, anchors
         /// first.
         /// </summary>
-        public List<String> Find(String file)
+        public List<String> Find(String html)
         {
             List<String> listLinks = new List<string>();
 
             HtmlAgilityPack.HtmlDocument doc = new HtmlAgilityPack.HtmlDocument();
-            doc.LoadHtml(file);
+            doc.LoadHtml(html);
             if (doc.DocumentNode.SelectNodes("//a[@href]") != null)
             {
                 foreach (HtmlNode link in doc.DocumentNode.SelectNodes("//a[@href]"))

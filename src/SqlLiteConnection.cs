@@ -289,11 +289,11 @@ namespace Phish_COP
             // Default for empty tables or a failed query, so the parse below always has a valid
             // date.
             DateTime def = new DateTime(1970, 1, 1, 0, 0, 0);
-            String xx1 = def.ToString("MM/dd/yyyy HH:mm", CultureInfo.InvariantCulture);
+            String defaultDate = def.ToString("MM/dd/yyyy HH:mm", CultureInfo.InvariantCulture);
             String whiteListLastModifyDate = def.ToString("MM/dd/yyyy HH:mm", CultureInfo.InvariantCulture);
             String threatContentLastModifyDate = def.ToString("MM/dd/yyyy HH:mm", CultureInfo.InvariantCulture);
-            DateTime dal;
-            DateTime planDate;
+            DateTime threatContentDate;
+            DateTime whiteListDate;
             try
             {
                 string conString = LoadConnection();
@@ -301,30 +301,30 @@ namespace Phish_COP
                 {
                     // MM/dd/yyyy HH:mm text is ordered as yyyy, MM/dd, HH:mm, so the newest row comes
                     // first across years too.
-                    WhiteList whiteListTojson = connection.Query<WhiteList>("select * from whiteList order by substr(createdAt,7,4)||substr(createdAt,1,5)||substr(createdAt,11) desc limit 1").FirstOrDefault<WhiteList>();
+                    WhiteList lastWhiteList = connection.Query<WhiteList>("select * from whiteList order by substr(createdAt,7,4)||substr(createdAt,1,5)||substr(createdAt,11) desc limit 1").FirstOrDefault<WhiteList>();
               
-                    if (whiteListTojson != null)
+                    if (lastWhiteList != null)
                     {
-                        whiteListLastModifyDate = whiteListTojson.createdAt;
+                        whiteListLastModifyDate = lastWhiteList.createdAt;
                     }
                     else
                     {
                         // An empty table gets a placeholder row dated 1970, so later calls find a row
                         // and return that date.
                         String ghost = "xxxxx";
-                        connection.Execute("insert into whiteList (content,createdAt) VALUES ('" + ghost + "','" + xx1 + "')");
+                        connection.Execute("insert into whiteList (content,createdAt) VALUES ('" + ghost + "','" + defaultDate + "')");
                     }
 
-                    ThreatContent tctTojson = connection.Query<ThreatContent>("select * from threatContent order by substr(createdAt,7,4)||substr(createdAt,1,5)||substr(createdAt,11) desc limit 1").FirstOrDefault<ThreatContent>();
-                    if (tctTojson != null)
+                    ThreatContent lastThreatContent = connection.Query<ThreatContent>("select * from threatContent order by substr(createdAt,7,4)||substr(createdAt,1,5)||substr(createdAt,11) desc limit 1").FirstOrDefault<ThreatContent>();
+                    if (lastThreatContent != null)
                     {
-                        threatContentLastModifyDate = tctTojson.createdAt;
+                        threatContentLastModifyDate = lastThreatContent.createdAt;
                     }
                     else
                     {
                         String ghost = "xxxxx";
                         // Placeholder rows need source and action because those columns are NOT NULL.
-                        connection.Execute("insert into threatContent (content,createdAt,source,action) VALUES ('" + ghost + "','" + xx1 + "','outlook','LABEL')");
+                        connection.Execute("insert into threatContent (content,createdAt,source,action) VALUES ('" + ghost + "','" + defaultDate + "','outlook','LABEL')");
                     }
                 }
             }
@@ -336,13 +336,13 @@ namespace Phish_COP
             // Parsed as en-US so MM/dd comes before the day regardless of the machine culture.
             CultureInfo provider = new CultureInfo("en-US");
 
-             dal = Convert.ToDateTime(threatContentLastModifyDate, provider);
-             planDate = Convert.ToDateTime(whiteListLastModifyDate, provider);
+             threatContentDate = Convert.ToDateTime(threatContentLastModifyDate, provider);
+             whiteListDate = Convert.ToDateTime(whiteListLastModifyDate, provider);
             // Compares ticks, e.g. 03/01/2024 and 02/15/2024 give 03/01/2024.
-            DateTime n = new DateTime(Math.Max(dal.Ticks,planDate.Ticks));
-            if (DateTime.Compare(n, def) >= 0)
+            DateTime lastModifyDate = new DateTime(Math.Max(threatContentDate.Ticks,whiteListDate.Ticks));
+            if (DateTime.Compare(lastModifyDate, def) >= 0)
             {
-                return n.ToString("MM/dd/yyyy HH:mm", CultureInfo.InvariantCulture);
+                return lastModifyDate.ToString("MM/dd/yyyy HH:mm", CultureInfo.InvariantCulture);
             } else
             {
                 return def.ToString("MM/dd/yyyy HH:mm", CultureInfo.InvariantCulture);
