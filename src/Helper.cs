@@ -87,20 +87,19 @@ namespace Phish_COP
         /// </summary>
         public static string addLabel(string categories, string label)
         {
-            string tempCategories = categories;
             string addedLabel = "";
 
-            if (String.IsNullOrEmpty(tempCategories))
+            if (String.IsNullOrEmpty(categories))
             {
                 addedLabel = label;
             }
-            else if (!tempCategories.Contains(label))
+            else if (!categories.Contains(label))
             {
-                addedLabel = tempCategories + ", " + label;
+                addedLabel = categories + ", " + label;
             }
             else
             {
-                addedLabel = tempCategories;
+                addedLabel = categories;
             }
 
             return addedLabel;

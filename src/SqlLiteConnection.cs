@@ -57,13 +57,10 @@ namespace Phish_COP
                     dynamic result = connection.Query<ThreatContent>("select * from  threatContent  where content = @content", new { content = threatContent.content });
 
                     // Dapper returns a List here, so Count is read through the dynamic binder.
-                    if ((int)(result.Count) == 0)
+                    if (result.Count == 0)
                     {
                         // if not exist then insert
                         connection.Execute("insert into threatContent (content,createdAt,source,action) VALUES (@content,@createdAt, @source,@action)", threatContent);
-                        // The result of this count is not used afterwards.
-                        List<ThreatContent> output = connection.Query<ThreatContent>("select * from threatContent", new DynamicParameters()).ToList<ThreatContent>();
-                        int totalCont = output.Count();
                     }
 
 
@@ -96,7 +93,7 @@ namespace Phish_COP
                     // Checks for an existing row first, because content is UNIQUE.
                     dynamic result = connection.Query<WhiteList>("select * from  whiteList  where content = @content", new { content = whiteListContent.content });
 
-                    if ((int)(result.Count) == 0)
+                    if (result.Count == 0)
                     {
                         // if not exist then insert
                         connection.Execute("insert into whiteList (content,createdAt) VALUES (@content,@createdAt)", whiteListContent);
@@ -131,7 +128,7 @@ namespace Phish_COP
 
                     if (result != null)
                     {
-                        rowsAffected = (int)(result);
+                        rowsAffected = result;
                         return rowsAffected;
                     }
                 }
@@ -183,7 +180,7 @@ namespace Phish_COP
 
                     if (result != null)
                     {
-                        rowsAffected = (int)(result);
+                        rowsAffected = result;
                         return rowsAffected;
                     }
                 }
@@ -215,7 +212,7 @@ namespace Phish_COP
 
                     if (result != null)
                     {
-                        rowsAffected = (int)(result);
+                        rowsAffected = result;
                         return rowsAffected;
                     }
                 }
